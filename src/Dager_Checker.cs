@@ -1,5 +1,4 @@
 using UnityEngine;
-using DG.Tweening;
 
 /// <summary>
 /// Mirrors the tagged Dagger pickup onto the dagger model held by whichever fighter is active.
