@@ -27,6 +27,12 @@ public static class Program
         Console.WriteLine(line);
     }
 
+    /// <summary>The lock image (child 1) of each of the shop's four character buttons.</summary>
+    static GameObject[] CharacterLocks()
+    {
+        return Enumerable.Range(1, 4).Select(i => GameObject.Find("Player " + i).transform.GetChild(1).gameObject).ToArray();
+    }
+
     public static void Main()
     {
         PlayerPrefs.DeleteAll();
@@ -54,7 +60,7 @@ public static class Program
         PlayerPrefs.SetInt("CoinPref", 300);
         Character_Manager shop = Scenes.Shop(0, 250, 500, 1000);
         Engine.RunFrames(1);
-        GameObject[] locks = Enumerable.Range(1, 4).Select(i => GameObject.Find("Player " + i).transform.GetChild(1).gameObject).ToArray();
+        GameObject[] locks = CharacterLocks();
         Say("coins shown: " + shop.Coins_text.text + ", saved Player 1 = " + PlayerPrefs.GetInt("Player 1"));
         Show("lock images", locks);
         Scenes.ClickCharacter(shop, 1);
@@ -80,7 +86,7 @@ public static class Program
         shop.Select_Function();
         shop = Scenes.Shop(0, 250, 500, 1000);
         Engine.RunFrames(1);
-        Show("shop again, lock images", Enumerable.Range(1, 4).Select(i => GameObject.Find("Player " + i).transform.GetChild(1).gameObject).ToArray());
+        Show("shop again, lock images", CharacterLocks());
         shop.Back();
 
         Step("3 level selection (saved progress: key \"4\")");
