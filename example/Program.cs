@@ -165,8 +165,9 @@ public static class Program
         Show("exitButton", controls.exitPanel);
         controls.NoButton();
         Show("NoButton", controls.exitPanel);
+        controls.pauseButton();
         controls.restartButton();
-        Say("restartButton: scene " + SceneManager.GetActiveScene().name);
+        Say("paused, restartButton: scene " + SceneManager.GetActiveScene().name + ", timeScale " + Time.timeScale);
         controls = Scenes.Controls("3");
         controls.NextButton();
         Say("NextButton: scene " + SceneManager.GetActiveScene().name);

@@ -84,6 +84,7 @@ public class checkpointCollider : MonoBehaviour {
         }
         // Reloads the active scene by name, restarting the current level.
         SceneManager.LoadScene (SceneManager.GetActiveScene().name);
+        Time.timeScale = 1;
 		    
 
 

@@ -99,8 +99,10 @@ public class LevelTests : EngineTest
         controls.NoButton();
         Assert.False(controls.exitPanel.activeSelf);
 
+        controls.pauseButton();
         controls.restartButton();
         Assert.Equal("3", ActiveScene);
+        Assert.Equal(1f, Time.timeScale);
         Assert.Null(GameObject.Find("checkpointCollider"));
         controls.NextButton();
         Assert.Equal("4", ActiveScene);
