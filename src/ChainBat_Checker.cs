@@ -20,18 +20,18 @@ public class ChainBat_Checker : MonoBehaviour {
         ChainBat = GameObject.FindGameObjectWithTag("ChainBat");
         if (ChainBat == null)
         {
-            Invoke("KnifeOff", 0.0f);
+            Invoke("ChainBatOff", 0.0f);
 
         }
         else if (ChainBat.activeSelf)
         {
-            Invoke("KnifeOn", 0.0f);
+            Invoke("ChainBatOn", 0.0f);
         }
     }
     /// <summary>
-    /// KnifeOff and KnifeOn toggle chain bat models; inactive fighters' models are left unchanged.
+    /// Inactive fighters' models are left unchanged.
     /// </summary>
-    void KnifeOff()
+    void ChainBatOff()
     {
         if (king.activeSelf)
         {
@@ -55,7 +55,7 @@ public class ChainBat_Checker : MonoBehaviour {
         }
     }
 
-    void KnifeOn()
+    void ChainBatOn()
     {
         if (king.activeSelf)
         {

@@ -20,19 +20,19 @@ public class Dager_Checker : MonoBehaviour {
         Dagger = GameObject.FindGameObjectWithTag("Dagger");
         if (Dagger == null)
         {
-            Invoke("KnifeOff", 0.0f);
+            Invoke("DaggerOff", 0.0f);
 
         }
         else if (Dagger.activeSelf)
         {
-            Invoke("KnifeOn", 0.0f);
+            Invoke("DaggerOn", 0.0f);
         }
 
     }
     /// <summary>
-    /// KnifeOff and KnifeOn toggle dagger models; inactive fighters' models are left unchanged.
+    /// Inactive fighters' models are left unchanged.
     /// </summary>
-    void KnifeOff()
+    void DaggerOff()
     {
         if(king.activeSelf)
         {
@@ -56,7 +56,7 @@ public class Dager_Checker : MonoBehaviour {
         }
     }
 
-    void KnifeOn()
+    void DaggerOn()
     {
 
         if (king.activeSelf)
