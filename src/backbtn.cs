@@ -15,9 +15,9 @@ public class backbtn : MonoBehaviour {
     public void back()
     {
         // Invoke uses scaled time, so this never fires while timeScale is 0.
-        Invoke("NextLevel", 0.5f);
+        Invoke("LoadMainMenu", 0.5f);
     }
-    void NextLevel()
+    void LoadMainMenu()
     {
         Application.LoadLevel("Main_Menu");
 
