@@ -68,7 +68,6 @@ public class Character_Manager : MonoBehaviour
 		temp_Coins = PlayerPrefs.GetInt ("CoinPref");
 		// Buying needs at least the full price; with 300 coins and a price of 250, 50 remain.
 		if (temp_Coins >= Data.Price) {
-			temp_Coins = PlayerPrefs.GetInt ("CoinPref");
 			temp_Coins = temp_Coins - Data.Price;
 			PlayerPrefs.SetInt ("CoinPref", temp_Coins);
 			Coins_text.text = PlayerPrefs.GetInt ("CoinPref").ToString ();
